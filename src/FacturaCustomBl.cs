@@ -47,9 +47,7 @@ namespace WebFront
                     DataRow drFactura = dt.Rows[0];
                     string tipo = dt.Rows[0]["Tipo"].ToString();
                     int numero = Convert.ToInt32(dt.Rows[0]["Numero"].ToString());
-                    // Convert.ToInt32 throws for an id beyond int range, for example 3000000000.
-                    // The catch then returns the set with only the tables added so far.
-                    idfactura = Convert.ToInt32(dt.Rows[0]["Id_Factura"].ToString());
+                    idfactura = Convert.ToInt64(dt.Rows[0]["Id_Factura"].ToString());
                     long codigoTercero = Convert.ToInt64(dt.Rows[0]["CodigoTercero"].ToString());
                     DataTable dtFactura = new DataTable("Factura");
                     dtFactura = WebFront.GeneralBl.CopiaTabla(dt, "", "");

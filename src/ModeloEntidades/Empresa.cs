@@ -1,0 +1,10 @@
+namespace ModeloEntidades
+{
+    public class Empresa : Entidad
+    {
+        public enum Elemento { Id_Empresa, Estado }
+
+        public long Id_Empresa { get; set; }
+        public int Estado { get; set; }
+    }
+}
