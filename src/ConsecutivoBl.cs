@@ -4,8 +4,8 @@ using Npgsql;
 namespace WebFront
 {
     /// <summary>
-    /// Siguiente valor libre de una columna: su MAX + 1, 1 en una tabla vacia. La columna por
-    /// defecto es "Id_" + tabla. Los createS de los DALC toman de aqui el id de un registro nuevo.
+    /// The next free value of a column: its MAX + 1, 1 on an empty table. The default column is
+    /// "Id_" + tabla. The DALCs' createS take a new record's id from here.
     /// </summary>
     public class ConsecutivoBl
     {

@@ -6,13 +6,13 @@ using Npgsql;
 namespace DataAccess
 {
     /// <summary>
-    /// Piezas comunes de los DALC: abre la conexion que no este abierta, arma el WHERE y la pagina
-    /// con los valores como parametros, y devuelve el error como texto ("" si todo salio bien).
+    /// What every DALC shares: it opens a connection that is not open, builds the WHERE and the page
+    /// with the values as parameters, and hands the error back as text ("" on success).
     /// </summary>
     internal static class Consulta
     {
         /// <summary>
-        /// Nombre de tabla o columna escrito como identificador SQL entre comillas.
+        /// A table or column name written as a quoted SQL identifier.
         /// </summary>
         public static string Id(string nombre)
         {
@@ -27,7 +27,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Agrega el valor como parametro del comando y devuelve su nombre para el SQL.
+        /// Adds the value as a parameter of the command and returns its name for the SQL.
         /// </summary>
         public static string Parametro(NpgsqlCommand cmd, object valor)
         {
@@ -37,7 +37,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Los criterios del filtro y los adicionales, unidos con AND; sin criterios no hay WHERE.
+        /// The filter's criteria and the extra ones, joined with AND; no criteria, no WHERE.
         /// </summary>
         public static string Donde(NpgsqlCommand cmd, Filtro filtro, params Criterio[] adicionales)
         {
@@ -51,7 +51,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Pagina desde 1 en orden de la llave; con registros 0 no pagina.
+        /// Page from 1, in key order; with registros 0 there is no paging.
         /// </summary>
         public static string Pagina(NpgsqlCommand cmd, string orden, int pagina, int registros)
         {
@@ -69,7 +69,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Las columnas pedidas de las filas de la tabla que cumplen el filtro, paginadas.
+        /// The given columns of the table's rows that match the filter, paged.
         /// </summary>
         public static DataTable Lista(string tabla, string campos, Filtro filtro, int pagina, int registros, NpgsqlConnection conexion, NpgsqlTransaction transaccion, params Criterio[] adicionales)
         {
@@ -80,7 +80,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Valor de una funcion de agregado sobre la columna ("MAX({0})"), null si no hay filas.
+        /// The value of an aggregate over the column ("MAX({0})"), null when there are no rows.
         /// </summary>
         public static object Agregado(string funcion, string tabla, string campo, Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion)
         {
@@ -91,7 +91,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// MAX de la columna, 0 en una tabla vacia. Sirve al consecutivo y a GetMaxCampo.
+        /// MAX of the column, 0 on an empty table. Serves ConsecutivoBl and GetMaxCampo.
         /// </summary>
         public static long Maximo(string tabla, string campo, NpgsqlConnection conexion, NpgsqlTransaction transaccion)
         {
@@ -99,7 +99,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Ejecuta la accion: con exito deja error en "", con una excepcion su mensaje y devuelve fallo.
+        /// Runs the action: on success error is ""; on an exception it holds its message and fallo is returned.
         /// </summary>
         public static R Intentar<R>(Func<R> accion, R fallo, out string error)
         {

@@ -7,8 +7,8 @@ using Npgsql;
 namespace DataAccess
 {
     /// <summary>
-    /// Llamadas estaticas de una entidad sobre su tabla: la tabla lleva el nombre de la entidad y
-    /// la llave es "Id_" + ese nombre. Cada columna de la entidad es una propiedad del mismo nombre.
+    /// An entity's static calls over its table: the table has the entity's name and the key is
+    /// "Id_" + that name. Each column of the entity is a property of the same name.
     /// </summary>
     public class DALC<T> where T : Entidad, new()
     {
@@ -32,7 +32,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// La primera fila, por llave, que cumple el filtro; null si ninguna.
+        /// The first row by key that matches the filter; null when none does.
         /// </summary>
         public static T getElementS(Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
@@ -46,7 +46,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Con id 0 toma el siguiente consecutivo y lo deja en x. Devuelve el id insertado.
+        /// With id 0 it takes the next id from ConsecutivoBl and sets it on x. Returns the id inserted.
         /// </summary>
         public static long createS(T x, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
@@ -75,7 +75,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Escribe todas las columnas menos la llave en las filas que cumplen el filtro.
+        /// Writes every column but the key to the rows that match the filter.
         /// </summary>
         public static long updateS(T x, Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
@@ -100,7 +100,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Escribe las columnas dadas de x en las filas que cumplen el filtro; devuelve cuantas.
+        /// Writes the given columns of x to the rows that match the filter; returns how many.
         /// </summary>
         protected static long actualizar(T x, List<string> campos, Filtro filtro, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {

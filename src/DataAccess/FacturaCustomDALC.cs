@@ -6,7 +6,7 @@ namespace DataAccess
     public class FacturaCustomDALC : DALC<Factura>
     {
         /// <summary>
-        /// Escribe solo el CUFE de la factura en las filas que cumplen el filtro.
+        /// Writes only the invoice's CUFE to the rows that match the filter.
         /// </summary>
         public static long updateCUFES(Factura TFactura, Filtro filtro, NpgsqlConnection conexion, out string error)
         {

@@ -5,8 +5,8 @@ using Npgsql;
 namespace DataAccess
 {
     /// <summary>
-    /// Listas y consultas sobre la tabla que nombra el llamador. Tabla y columnas van como
-    /// identificadores; campos, sql y TipoDato son texto SQL del llamador y se usan tal cual.
+    /// Lists and look-ups over the table the caller names. Table and column names are quoted
+    /// identifiers; campos, sql and TipoDato are the caller's SQL text and are used as given.
     /// </summary>
     public class ListaDALC
     {
@@ -31,7 +31,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Todas las columnas de las filas que cumplen el filtro.
+        /// Every column of the rows that match the filter.
         /// </summary>
         public static DataTable getListDSC(string Tabla, Filtro filtro, int pagina, int registros, NpgsqlConnection conexion, out string error)
         {
@@ -49,7 +49,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Filas de la tabla que cumplen la condicion sql del llamador.
+        /// Rows of the table that meet the caller's sql condition.
         /// </summary>
         public static DataTable getListSTablaCriterio(string Tabla, NpgsqlConnection conexion, string sql, out string error)
         {
@@ -62,7 +62,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// La consulta del llamador, paginada cuando registros es mayor que 0.
+        /// The caller's query, paged when registros is above 0.
         /// </summary>
         public static DataTable getListDSCustom(string sql, int pagina, int registros, NpgsqlConnection conexion, out string error)
         {
@@ -90,7 +90,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// El servidor convierte Dato al tipo y lo devuelve como literal SQL de ese tipo.
+        /// The server casts Dato to the type and returns it as a SQL literal of that type.
         /// </summary>
         public static string GetCasteoSQL(string Dato, string TipoDato, NpgsqlConnection conexion, out string error)
         {
@@ -103,7 +103,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// La columna como debe escribirse en SQL (quote_ident del servidor).
+        /// The column as it must be written in SQL (the server's quote_ident).
         /// </summary>
         public static string GetPalabraReservadaFormato(string Tabla, string Campo, Filtro filtro, NpgsqlConnection conexion, out string error)
         {
@@ -125,7 +125,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Ordena la lista del combo por Orden cuando la tabla tiene esa columna.
+        /// Sorts the combo list by Orden when the table has that column.
         /// </summary>
         private static DataTable combo(DataTable lista)
         {

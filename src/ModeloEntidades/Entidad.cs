@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace ModeloEntidades
 {
     /// <summary>
-    /// Base de las entidades: cada una declara su enum Elemento con sus columnas en orden y una
-    /// propiedad por columna con el mismo nombre.
+    /// Base of the entities: each declares its enum Elemento with its columns in order, and one
+    /// property per column with the same name.
     /// </summary>
     public abstract class Entidad
     {

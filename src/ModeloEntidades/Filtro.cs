@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace ModeloEntidades
 {
     /// <summary>
-    /// Criterios de una consulta: el DALC los une con AND; un filtro vacio o nulo no filtra.
+    /// A query's criteria: the DALC joins them with AND; an empty or null filter filters nothing.
     /// </summary>
     public class Filtro
     {
@@ -11,7 +11,7 @@ namespace ModeloEntidades
     }
 
     /// <summary>
-    /// Un criterio: columna, operador y valor. El valor viaja siempre como parametro.
+    /// One criterion: column, operator and value. The value always travels as a parameter.
     /// </summary>
     public class Criterio
     {

@@ -67,11 +67,11 @@ public class EntidadesTests
     {
         using NpgsqlConnection cx = Db.Conexion();
         ParametroBl.EliminarTodoParametro(new Filtro(), cx, out _);
-        foreach (var (codigo, empresa) in new[] { ("A", "1"), ("A", "2"), ("B", "1") })
+        foreach (var (codigo, empresa) in new[] { ("O'A", "1"), ("O'A", "2"), ("B", "1") })
             ParametroBl.AgregarParametro(new Parametro { CodigoParametro = codigo, CodigoEmpresa = empresa, Valor = codigo + empresa }, cx, out _);
-        Filtro filtro = Db.Por(Parametro.Elemento.CodigoParametro, "A");
+        Filtro filtro = Db.Por(Parametro.Elemento.CodigoParametro, "O'A");
         filtro.criterios.Add(Parametro.nuevoCriterio(Parametro.Elemento.CodigoEmpresa, Criterio.EOperadorBinario.Igual, "2"));
-        Assert.Equal("A2", ParametroBl.ObtenerParametro(filtro, cx, out string error).Single().Valor);
+        Assert.Equal("O'A2", ParametroBl.ObtenerParametro(filtro, cx, out string error).Single().Valor);
         Assert.Equal("", error);
     }
 
