@@ -51,7 +51,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Page from 1, in key order; with registros 0 there is no paging.
+        /// Page from 1, sorted by orden where one is given (the key for table lists); registros 0: no paging.
         /// </summary>
         public static string Pagina(NpgsqlCommand cmd, string orden, int pagina, int registros)
         {
