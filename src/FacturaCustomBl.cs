@@ -21,8 +21,8 @@ namespace WebFront
         public static DataSet ConvertirDataSet(long NumeroFactura, long CodigoPedido, string stringConexion, out string strError, bool EsAnulacion)
         {
 			// This local variable hides the static Conexion field. The connection used below is
-			// always a fresh one built from stringConexion.
-			NpgsqlConnection Conexion = new NpgsqlConnection();
+			// always a fresh one built from stringConexion, disposed when the method returns.
+			using NpgsqlConnection Conexion = new NpgsqlConnection();
             if (Conexion.State != ConnectionState.Open)
             {
                 if (string.IsNullOrEmpty(Conexion.ConnectionString))
@@ -33,6 +33,7 @@ namespace WebFront
             }
 
             long idfactura = 0;
+            string errorHija;
             DataTable dt;
             DataSet ds = new DataSet("FACTURAS");
             try
@@ -66,11 +67,12 @@ namespace WebFront
                     dt = DetalleFacturaBl.ObtenerDetalleFacturaDS(new Filtro()
                     {
                         criterios = { DetalleFactura.nuevoCriterio(DetalleFactura.Elemento.Id_Factura,Criterio.EOperadorBinario.igual,idfactura) }
-                    }, Conexion, out strError);
+                    }, Conexion, out errorHija);
+                    strError += errorHija;
                     
                     // A child table is added whenever the query returns one, even with zero rows.
-                    // It is skipped only when the result is null. strError is overwritten by each
-                    // query, so only the last result is kept.
+                    // It is skipped only when the result is null. Each query's error is added to
+                    // strError.
                     if (dt != null)
                     {
                         DataTable dtDFactura = new DataTable("DetalleFactura");
@@ -82,7 +84,8 @@ namespace WebFront
                     dt = FacturaImpuestoBl.ObtenerFacturaImpuestoDS(new Filtro()
                     {
                         criterios = { FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_Factura,Criterio.EOperadorBinario.igual,idfactura) }
-                    }, Conexion, out strError);
+                    }, Conexion, out errorHija);
+                    strError += errorHija;
                     if (dt != null)
                     {
                         DataTable dtFacturaImpuesto = new DataTable("FacturaImpuesto");
@@ -94,7 +97,8 @@ namespace WebFront
                     dt = FacturaDevolucionBl.ObtenerFacturaDevolucionDS(new Filtro()
                     {
                         criterios = { FacturaDevolucion.nuevoCriterio(FacturaDevolucion.Elemento.Id_Factura,Criterio.EOperadorBinario.igual,idfactura) }
-                    }, Conexion, out strError);
+                    }, Conexion, out errorHija);
+                    strError += errorHija;
                     if (dt != null)
                     {
                         DataTable dtFacturaDevolucion = new DataTable("FacturaDevolucion");
@@ -106,9 +110,9 @@ namespace WebFront
             }
             catch (Exception Excep)
             {
-                // On an exception the stack trace replaces strError, and the partly filled set is
-                // still returned.
-                strError = Excep.StackTrace;
+                // On an exception its message and stack trace replace strError, and the partly
+                // filled set is still returned.
+                strError = Excep.Message + "\n" + Excep.StackTrace;
             }
             return ds;
         }

@@ -78,9 +78,8 @@ namespace WebFront
         // copia a un dataTable 
         public static DataTable CopiaTabla(DataTable Datos, string Campos, string Condicion)
         {
-            // Campos is split before the null checks, so a null Campos throws here, outside the
-            // try block.
-            string[] Camp = Campos.Split(',');
+            // A null Campos gives no list here; the check below then keeps every column.
+            string[] Camp = Campos?.Split(',');
             string CamposEliminar = "";
             DataTable dt = new DataTable();
 
@@ -130,9 +129,10 @@ namespace WebFront
             }
             catch (Exception)
             {
+                // A bad Condicion or a null Datos is the caller's error, not an empty result.
+                throw;
             }
 
-            // If any step throws, the empty DataTable created above is returned.
             return dt;
         }
 

@@ -272,9 +272,14 @@ namespace WebFront
 				}
 				else
 				{
-					// A null list counts as "no rows" here, and there is no error check before
-					// inserting, unlike the overload that takes a connection.
 					flagInsert = true;
+				}
+				// A null list means the select failed: as in the overload that takes a connection,
+				// the default is returned without inserting.
+				if (strerror != "")
+				{
+					strerror += "Error en Select";
+					return strValorDefecto;
 				}
 				//Insert
 				if (flagInsert )
@@ -285,9 +290,9 @@ namespace WebFront
 			}
 			catch (Exception ex)
 			{
-				// Only the stack trace is appended, not the message. ValorRetorno stays whatever
-				// was set before the exception, "" if none.
-				strerror = strerror + ex.StackTrace;
+				// The message and stack trace are appended. ValorRetorno stays whatever was set
+				// before the exception, "" if none.
+				strerror = strerror + ex.Message + "\n" + ex.StackTrace;
 			}
 			finally
 			{

@@ -34,6 +34,11 @@ public class FacturaGeneralParametroTests
         Assert.Equal(900L, ds.Tables["Factura"].Rows[0]["CodigoTercero"]);
 
         Assert.Empty(FacturaCustomBl.ConvertirDataSet(id + 5, 0, Db.Cadena, out error, false).Tables);
+
+        // Each call gives its connection back: with a pool of one, a leaked one fails the next call.
+        string poolDeUna = Db.Cadena + ";Maximum Pool Size=1;Timeout=2";
+        FacturaCustomBl.ConvertirDataSet(id, 0, poolDeUna, out error, false);
+        Assert.Single(FacturaCustomBl.ConvertirDataSet(id, 0, poolDeUna, out error, false).Tables["Factura"].Rows);
     }
 
     [Fact]
