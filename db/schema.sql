@@ -7,7 +7,7 @@ CREATE TABLE "FacturaDevolucion" ("Id_FacturaDevolucion" bigint PRIMARY KEY, "Id
 CREATE TABLE "FacturaElectronica" ("Id_FacturaElectronica" bigint PRIMARY KEY, "HabilitadoCombo" integer);
 CREATE TABLE "FacturaEvento" ("Id_FacturaEvento" bigint PRIMARY KEY, "HabilitadoCombo" integer);
 CREATE TABLE "FacturaImpuesto" ("Id_FacturaImpuesto" bigint PRIMARY KEY, "Id_Factura" bigint, "HabilitadoCombo" integer);
-CREATE TABLE "Pais" ("Id_Pais" bigint PRIMARY KEY, "Hside" integer);
+CREATE TABLE "Pais" ("Id_Pais" bigint PRIMARY KEY, "HabilitadoCombo" integer);
 CREATE TABLE "Parametro" ("Id_Parametro" bigint PRIMARY KEY, "Aplicacion" text, "CodigoEmpresa" text, "CodigoParametro" text, "Valor" text, "Descripcion" text, "Estado" integer);
 CREATE TABLE "ReclamoRadian" ("Id_ReclamoRadian" bigint PRIMARY KEY, "Estado" integer);
 CREATE TABLE "ResolucionFacturacion" ("Id_ResolucionFacturacion" bigint PRIMARY KEY, "Estado" integer);

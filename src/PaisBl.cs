@@ -85,24 +85,24 @@ public class PaisBl
             return PaisDALC.deleteS(filtro, conexion, transaccion, out error);
         }
         /// <summary>
-        /// Builds the drop-down list from rows whose Hside equals 1. It sorts them by Orden when
-        /// Pais has that field.
+        /// Builds the drop-down list from rows whose HabilitadoCombo equals 1. It sorts them by Orden
+        /// when Pais has that field.
         /// </summary>
         public static DataTable ObtenerPaisCombo(Filtro filtro, NpgsqlConnection conexion, out string error)
         {
-            // A null filter is replaced so the Hside criterion always has a list to go into.
+            // A null filter is replaced so the HabilitadoCombo criterion always has a list to go
+            // into.
             if(filtro == null)
             {
                 filtro = new Filtro();
             }
             // The criterion is added to the caller's Filtro itself, so a filter passed in still
             // holds it after the call.
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Hside, Criterio.EOperadorBinario.Igual, 1));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.Igual, 1));
             DataTable dt = PaisDALC.getListDS(filtro, 0, 0, conexion, null, out error);
-            Pais elmento = new Pais();
             // Sorting happens only when getCampos lists "Orden". Otherwise the rows keep the order
             // the DALC returned.
-            if (elmento.getCampos().Contains("Orden"))
+            if (new Pais().getCampos().Contains("Orden"))
             {
                 DataView dataView = dt.DefaultView;
                 dataView.Sort = "Orden";

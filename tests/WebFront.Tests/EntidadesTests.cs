@@ -24,7 +24,7 @@ public class EntidadesTests
     [InlineData("FacturaElectronica", "HabilitadoCombo")]
     [InlineData("FacturaEvento", "HabilitadoCombo")]
     [InlineData("FacturaImpuesto", "HabilitadoCombo")]
-    [InlineData("Pais", "Hside")]
+    [InlineData("Pais", "HabilitadoCombo")]
     [InlineData("Parametro", "Estado")]
     [InlineData("ReclamoRadian", "Estado")]
     [InlineData("ResolucionFacturacion", "Estado")]
@@ -114,7 +114,7 @@ public class EntidadesTests
         PaisBl.EliminarTodoPais(null, cx, out _);
         using (NpgsqlTransaction tx = cx.BeginTransaction())
         {
-            long id = PaisBl.AgregarPais(new Pais { Hside = 1 }, cx, tx, out string error);
+            long id = PaisBl.AgregarPais(new Pais { HabilitadoCombo = 1 }, cx, tx, out string error);
             Assert.Equal("", error);
             Assert.NotNull(PaisBl.ObtenerPaisE(Db.Por(Pais.Elemento.Id_Pais, id), cx, tx, out _));
             tx.Rollback();
