@@ -71,7 +71,7 @@ namespace WebFront
             Filtro filtro = new Filtro();
             // Update matches on Id_FacturaElectronica only, so the entity must carry the id of an
             // existing row; the returned Int64 comes straight from updateS.
-            filtro.criterios.Add (FacturaElectronica.nuevoCriterio (FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica));
+            filtro.criterios.Add (FacturaElectronica.nuevoCriterio (FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.igual, TFacturaElectronica.Id_FacturaElectronica));
             return FacturaElectronicaDALC.updateS(TFacturaElectronica, filtro, conexion, out error);
         }
         public static Int64 ActualizarFacturaElectronica (FacturaElectronica TFacturaElectronica, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
@@ -79,7 +79,7 @@ namespace WebFront
             Filtro filtro = new Filtro();
             // Same id-only filter as the non-transactional overload, but the update runs inside
             // the given transaction and is undone if the caller rolls back.
-            filtro.criterios.Add (FacturaElectronica.nuevoCriterio (FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica));
+            filtro.criterios.Add (FacturaElectronica.nuevoCriterio (FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.igual, TFacturaElectronica.Id_FacturaElectronica));
             return FacturaElectronicaDALC.updateS(TFacturaElectronica, filtro, conexion, transaccion, out error);
         }
 
@@ -89,11 +89,11 @@ namespace WebFront
         {
             // The filter is built from Id_FacturaElectronica alone, so only that field of the
             // passed entity matters for which rows are deleted.
-            return FacturaElectronicaDALC.deleteS(new Filtro() { criterios = { FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica) } }, conexion, out error);
+            return FacturaElectronicaDALC.deleteS(new Filtro() { criterios = { FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.igual, TFacturaElectronica.Id_FacturaElectronica) } }, conexion, out error);
         }
         public static Int64 EliminarFacturaElectronica(FacturaElectronica TFacturaElectronica, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
-            return FacturaElectronicaDALC.deleteS(new Filtro() { criterios = { FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.Igual, TFacturaElectronica.Id_FacturaElectronica) } }, conexion, transaccion, out error);
+            return FacturaElectronicaDALC.deleteS(new Filtro() { criterios = { FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.Id_FacturaElectronica, Criterio.EOperadorBinario.igual, TFacturaElectronica.Id_FacturaElectronica) } }, conexion, transaccion, out error);
         }
 
         // Elimina varios registro de la entidad FacturaElectronica
@@ -118,7 +118,7 @@ namespace WebFront
 
             // This adds to the caller's filter object, so a filter reused across calls gains one
             // more HabilitadoCombo criterion each time.
-            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.Igual, 1));
+            filtro.criterios.Add(FacturaElectronica.nuevoCriterio(FacturaElectronica.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.igual, 1));
             
             DataTable dt = FacturaElectronicaDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             // The table is sorted only when the entity reports an "Orden" field; otherwise rows

@@ -70,7 +70,7 @@ namespace WebFront
             Filtro filtro = new Filtro();
             // Update matches on Id_FacturaEvento only, so the entity must carry the id of an
             // existing row.
-            filtro.criterios.Add (FacturaEvento.nuevoCriterio (FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento));
+            filtro.criterios.Add (FacturaEvento.nuevoCriterio (FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.igual, TFacturaEvento.Id_FacturaEvento));
             return FacturaEventoDALC.updateS(TFacturaEvento, filtro, conexion, out error);
         }
         public static Int64 ActualizarFacturaEvento (FacturaEvento TFacturaEvento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
@@ -78,7 +78,7 @@ namespace WebFront
             Filtro filtro = new Filtro();
             // Same id-only filter, run inside the caller's transaction so it commits or rolls back
             // with it.
-            filtro.criterios.Add (FacturaEvento.nuevoCriterio (FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento));
+            filtro.criterios.Add (FacturaEvento.nuevoCriterio (FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.igual, TFacturaEvento.Id_FacturaEvento));
             return FacturaEventoDALC.updateS(TFacturaEvento, filtro, conexion, transaccion, out error);
         }
 
@@ -87,11 +87,11 @@ namespace WebFront
         public static Int64 EliminarFacturaEvento(FacturaEvento TFacturaEvento, NpgsqlConnection conexion, out string error)
         {
             // Only Id_FacturaEvento of the passed entity is used to select the row to delete.
-            return FacturaEventoDALC.deleteS(new Filtro() { criterios = { FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento) } }, conexion, out error);
+            return FacturaEventoDALC.deleteS(new Filtro() { criterios = { FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.igual, TFacturaEvento.Id_FacturaEvento) } }, conexion, out error);
         }
         public static Int64 EliminarFacturaEvento(FacturaEvento TFacturaEvento, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
-            return FacturaEventoDALC.deleteS(new Filtro() { criterios = { FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.Igual, TFacturaEvento.Id_FacturaEvento) } }, conexion, transaccion, out error);
+            return FacturaEventoDALC.deleteS(new Filtro() { criterios = { FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.Id_FacturaEvento, Criterio.EOperadorBinario.igual, TFacturaEvento.Id_FacturaEvento) } }, conexion, transaccion, out error);
         }
 
         // Elimina varios registro de la entidad FacturaEvento
@@ -114,7 +114,7 @@ namespace WebFront
                 filtro = new Filtro();
 
             // The caller's filter object is changed in place; reusing it adds the criterion again.
-            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.Igual, 1));
+            filtro.criterios.Add(FacturaEvento.nuevoCriterio(FacturaEvento.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.igual, 1));
             
             DataTable dt = FacturaEventoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             // Sorting by "Orden" happens only if the entity lists that field.

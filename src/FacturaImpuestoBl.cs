@@ -70,14 +70,14 @@ namespace WebFront
             Filtro filtro = new Filtro();
             // Update matches on Id_FacturaImpuesto only, so the entity must carry the id of an
             // existing row.
-            filtro.criterios.Add (FacturaImpuesto.nuevoCriterio (FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto));
+            filtro.criterios.Add (FacturaImpuesto.nuevoCriterio (FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.igual, TFacturaImpuesto.Id_FacturaImpuesto));
             return FacturaImpuestoDALC.updateS(TFacturaImpuesto, filtro, conexion, out error);
         }
         public static Int64 ActualizarFacturaImpuesto (FacturaImpuesto TFacturaImpuesto, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
             // Same id-only filter inside the given transaction, so a rollback undoes the update.
-            filtro.criterios.Add (FacturaImpuesto.nuevoCriterio (FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto));
+            filtro.criterios.Add (FacturaImpuesto.nuevoCriterio (FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.igual, TFacturaImpuesto.Id_FacturaImpuesto));
             return FacturaImpuestoDALC.updateS(TFacturaImpuesto, filtro, conexion, transaccion, out error);
         }
 
@@ -86,11 +86,11 @@ namespace WebFront
         public static Int64 EliminarFacturaImpuesto(FacturaImpuesto TFacturaImpuesto, NpgsqlConnection conexion, out string error)
         {
             // Only Id_FacturaImpuesto of the passed entity decides which row is deleted.
-            return FacturaImpuestoDALC.deleteS(new Filtro() { criterios = { FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto) } }, conexion, out error);
+            return FacturaImpuestoDALC.deleteS(new Filtro() { criterios = { FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.igual, TFacturaImpuesto.Id_FacturaImpuesto) } }, conexion, out error);
         }
         public static Int64 EliminarFacturaImpuesto(FacturaImpuesto TFacturaImpuesto, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
-            return FacturaImpuestoDALC.deleteS(new Filtro() { criterios = { FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.Igual, TFacturaImpuesto.Id_FacturaImpuesto) } }, conexion, transaccion, out error);
+            return FacturaImpuestoDALC.deleteS(new Filtro() { criterios = { FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.Id_FacturaImpuesto, Criterio.EOperadorBinario.igual, TFacturaImpuesto.Id_FacturaImpuesto) } }, conexion, transaccion, out error);
         }
 
         // Elimina varios registro de la entidad FacturaImpuesto
@@ -114,7 +114,7 @@ namespace WebFront
                 filtro = new Filtro();
 
             // This modifies the caller's filter; a reused filter keeps gaining this criterion.
-            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.Igual, 1));
+            filtro.criterios.Add(FacturaImpuesto.nuevoCriterio(FacturaImpuesto.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.igual, 1));
             
             DataTable dt = FacturaImpuestoDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             // Sorting by "Orden" happens only when the entity has that field.

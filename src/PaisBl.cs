@@ -49,13 +49,13 @@ public class PaisBl
         public static long ActualizarPais(Pais TPais, NpgsqlConnection conexion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
             return PaisDALC.updateS(TPais, filtro, conexion, out error);
         }
         public static long ActualizarPais(Pais TPais, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
             return PaisDALC.updateS(TPais, filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -64,13 +64,13 @@ public class PaisBl
         public static long EliminarPais(Pais TPais, NpgsqlConnection conexion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
             return PaisDALC.deleteS(filtro, conexion, out error);
         }
         public static long EliminarPais(Pais TPais, NpgsqlConnection conexion, NpgsqlTransaction transaccion, out string error)
         {
             Filtro filtro = new Filtro();
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.Igual, TPais.Id_Pais));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.Id_Pais, Criterio.EOperadorBinario.igual, TPais.Id_Pais));
             return PaisDALC.deleteS(filtro, conexion, transaccion, out error);
         }
         /// <summary>
@@ -98,7 +98,7 @@ public class PaisBl
             }
             // The criterion is added to the caller's Filtro itself, so a filter passed in still
             // holds it after the call.
-            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.Igual, 1));
+            filtro.criterios.Add(Pais.nuevoCriterio(Pais.Elemento.HabilitadoCombo, Criterio.EOperadorBinario.igual, 1));
             DataTable dt = PaisDALC.getListDS(filtro, 0, 0, conexion, null, out error);
             // Sorting happens only when getCampos lists "Orden". Otherwise the rows keep the order
             // the DALC returned.

@@ -17,8 +17,7 @@ namespace ModeloEntidades
     {
         public enum EOperadorBinario
         {
-            igual,
-            Igual = igual
+            igual
         }
 
         public string campo { get; set; }

@@ -70,7 +70,7 @@ public class EntidadesTests
         foreach (var (codigo, empresa) in new[] { ("O'A", "1"), ("O'A", "2"), ("B", "1") })
             ParametroBl.AgregarParametro(new Parametro { CodigoParametro = codigo, CodigoEmpresa = empresa, Valor = codigo + empresa }, cx, out _);
         Filtro filtro = Db.Por(Parametro.Elemento.CodigoParametro, "O'A");
-        filtro.criterios.Add(Parametro.nuevoCriterio(Parametro.Elemento.CodigoEmpresa, Criterio.EOperadorBinario.Igual, "2"));
+        filtro.criterios.Add(Parametro.nuevoCriterio(Parametro.Elemento.CodigoEmpresa, Criterio.EOperadorBinario.igual, "2"));
         Assert.Equal("O'A2", ParametroBl.ObtenerParametro(filtro, cx, out string error).Single().Valor);
         Assert.Equal("", error);
     }
