@@ -45,13 +45,11 @@ namespace WebFront
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     // Only the first row is used. Child tables are looked up by its Id_Factura.
-                    DataRow drFactura = dt.Rows[0];
                     string tipo = dt.Rows[0]["Tipo"].ToString();
                     int numero = Convert.ToInt32(dt.Rows[0]["Numero"].ToString());
                     idfactura = Convert.ToInt64(dt.Rows[0]["Id_Factura"].ToString());
                     long codigoTercero = Convert.ToInt64(dt.Rows[0]["CodigoTercero"].ToString());
-                    DataTable dtFactura = new DataTable("Factura");
-                    dtFactura = WebFront.GeneralBl.CopiaTabla(dt, "", "");
+                    DataTable dtFactura = GeneralBl.CopiaTabla(dt, "", "");
                     foreach (DataColumn dcdt in dtFactura.Columns)
                     {
                         // Unspecified mode keeps dates from being shifted or given a time-zone
@@ -75,8 +73,7 @@ namespace WebFront
                     // strError.
                     if (dt != null)
                     {
-                        DataTable dtDFactura = new DataTable("DetalleFactura");
-                        dtDFactura = WebFront.GeneralBl.CopiaTabla(dt, "", "");
+                        DataTable dtDFactura = GeneralBl.CopiaTabla(dt, "", "");
                         dtDFactura.TableName = "DetalleFactura";
                         ds.Tables.Add(dtDFactura);
                     }                    
@@ -88,8 +85,7 @@ namespace WebFront
                     strError += errorHija;
                     if (dt != null)
                     {
-                        DataTable dtFacturaImpuesto = new DataTable("FacturaImpuesto");
-                        dtFacturaImpuesto = WebFront.GeneralBl.CopiaTabla(dt, "", "");
+                        DataTable dtFacturaImpuesto = GeneralBl.CopiaTabla(dt, "", "");
                         dtFacturaImpuesto.TableName = "FacturaImpuesto";
                         ds.Tables.Add(dtFacturaImpuesto);
                     }
@@ -101,8 +97,7 @@ namespace WebFront
                     strError += errorHija;
                     if (dt != null)
                     {
-                        DataTable dtFacturaDevolucion = new DataTable("FacturaDevolucion");
-                        dtFacturaDevolucion = WebFront.GeneralBl.CopiaTabla(dt, "", "");
+                        DataTable dtFacturaDevolucion = GeneralBl.CopiaTabla(dt, "", "");
                         dtFacturaDevolucion.TableName = "FacturaDevolucion";
                         ds.Tables.Add(dtFacturaDevolucion);
                     }
