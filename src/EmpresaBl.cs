@@ -1,7 +1,6 @@
 namespace WebFront
 {
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
     using System.Data;
     using Npgsql;
     
